@@ -22,7 +22,6 @@ public class ImagenesQuePasan : MonoBehaviour
 	// Start is called before the first frame update
 	void Start()
 	{
-		int id = 0;
 		renderers = new List<SpriteRenderer>();
 		foreach (Sprite s in imagenes)
 		{
@@ -35,11 +34,10 @@ public class ImagenesQuePasan : MonoBehaviour
 					localScale = new Vector3(1.0f/0.6f,1.666666f,1),
 					parent = this.transform
 				}
-			}.AddComponent(typeof(SpriteRenderer)) as SpriteRenderer;
+			}.AddComponent<SpriteRenderer>();
 			createdSR.sprite = s;
 			createdSR.color = new Color(createdSR.color.r, createdSR.color.g, createdSR.color.b, 0);
 			renderers.Add(createdSR);
-			id++;
 		}
 
 		renderers[0].color = new Color(renderers[0].color.r, renderers[0].color.g, renderers[0].color.b, 1);
