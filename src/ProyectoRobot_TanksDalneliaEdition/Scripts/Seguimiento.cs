@@ -26,9 +26,9 @@ public class Seguimiento : MonoBehaviour
         }
     }
 
-    public void CambiarObjetivo(GameObject taget)
+    public void CambiarObjetivo(GameObject target)
     {
-        this.folow = taget;
+        this.folow = target;
         if (folow != null)
         {
             elRigi = folow.GetComponent<Rigidbody2D>();
