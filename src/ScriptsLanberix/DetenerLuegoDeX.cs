@@ -8,11 +8,11 @@ public class DetenerLuegoDeX : MonoBehaviour
 
 
     public Sprite[] sprites;
-    private int x;
+    private int indiceSprite;
     // Start is called before the first frame update
     void Start()
     {
-        x = Random.Range(0, 3);
+        indiceSprite = Random.Range(0, 3);
         rigidbody = GetComponent<Rigidbody2D>();
     }
 
@@ -28,15 +28,15 @@ public class DetenerLuegoDeX : MonoBehaviour
             Destroy(this);
         }
 
-        if (x == 0)
+        if (indiceSprite == 0)
         {
             gameObject.GetComponent<SpriteRenderer>().sprite = sprites[0];
         }
-        if (x == 1)
+        if (indiceSprite == 1)
         {
             gameObject.GetComponent<SpriteRenderer>().sprite = sprites[1];
         }
-        if (x == 2)
+        if (indiceSprite == 2)
         {
             gameObject.GetComponent<SpriteRenderer>().sprite = sprites[2];
         }
