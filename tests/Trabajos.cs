@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Juego;
 
-// one test a job of ../shared/JOBS.md, on the example's scenes
+// one test a job the game offers, on the example's scenes
 public class Trabajos
 {
     static Trabajos() => RegistrarEscenas();
